@@ -24,7 +24,7 @@ public class SugarInstantiation : MonoBehaviour
         timer -= Time.deltaTime;
         if(timer <= 0)
         {
-            Destroy(GameObject.Find("SaltFlake(Clone)"));
+            Destroy(GameObject.Find("SugarGrain(Clone)"));
         }
     
     }
