@@ -45,26 +45,22 @@ public static class Program
         string argument = words.Length == 2 ? words[1] : null;
         KeyCode key;
         float seconds;
-        MainMenu menu = Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<MainMenu>()).FirstOrDefault(m => m != null);
-        MethodInfo button = argument == null ? null : typeof(MainMenu).GetMethod(argument, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+        MainMenu menu = command != "button" ? null
+            : Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<MainMenu>()).FirstOrDefault(m => m != null);
+        MethodInfo button = menu == null || argument == null ? null
+            : typeof(MainMenu).GetMethod(argument, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
         if (command == "click" && point)
         {
-            Input.mouseDown = Input.mouseHeld = true;
-            Engine.Frame();
-            Input.mouseHeld = false;
-            Input.mouseUp = true;
-            Engine.Frame();
+            Press();
+            Release();
         }
         else if (command == "hold" && point)
         {
-            Input.mouseDown = Input.mouseHeld = true;
-            Engine.Frame();
+            Press();
         }
         else if (command == "release" && words.Length == 1)
         {
-            Input.mouseHeld = false;
-            Input.mouseUp = true;
-            Engine.Frame();
+            Release();
         }
         else if (command == "move" && point)
         {
@@ -95,6 +91,21 @@ public static class Program
         {
             Console.WriteLine("Unknown command: " + line);
         }
+    }
+
+    // A frame in which the mouse button goes down and stays held.
+    private static void Press()
+    {
+        Input.mouseDown = Input.mouseHeld = true;
+        Engine.Frame();
+    }
+
+    // A frame in which the mouse button comes up.
+    private static void Release()
+    {
+        Input.mouseHeld = false;
+        Input.mouseUp = true;
+        Engine.Frame();
     }
 
     // Stands in for the renderer: a line per active object with what it shows.
