@@ -102,6 +102,7 @@ public class CurrentTool : MonoBehaviour
             // Stirring is true only while the button is held over the soup with the spoon.
             if(Input.GetMouseButton(0))
             {
+                Stirring = false;
                 var hit2 = Physics2D.Raycast(new Vector2(mousePos.x, mousePos.y), Vector2.zero, 0.8f, _toolLayer);
                 if(hit2.collider != null){
                     if(hit2.collider.gameObject.name == "Soup")

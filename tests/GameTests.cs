@@ -155,6 +155,10 @@ public class GameTests
         Vector3 after = carrot.right;
         // 150 degrees a second, counter-clockwise.
         Assert.InRange(MathF.Atan2(before.x * after.y - before.y * after.x, before.x * after.x + before.y * after.y) * 180 / MathF.PI, 29, 31);
+        // Dragged off the soup, still held: no longer stirring.
+        Do("move 0 3", "wait 1");
+        Assert.False(CurrentTool.Stirring);
+        Assert.True(GameManager.rotationSpeed < 250);
         Do("release", "wait 6");
         Assert.False(CurrentTool.Stirring);
         Assert.Equal(-40, GameManager.rotationSpeed);
