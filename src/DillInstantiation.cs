@@ -40,7 +40,7 @@ public class DillInstantiation : MonoBehaviour
             for (int i = 0; i < 20; i++)
             {
                 Vector3 rando = new Vector3(Random.Range(-1.2f, 0.6f), Random.Range(-1.2f, 0.6f), 0);
-                GameObject newSalt = Instantiate(dillFlake, rando + transform.position + transform.up * 1.2f, transform.rotation * Random.rotation);
+                Instantiate(dillFlake, rando + transform.position + transform.up * 1.2f, transform.rotation * Random.rotation);
             }
             // Restarts the short delay so this burst is not removed at once.
             timer = 0.05f;

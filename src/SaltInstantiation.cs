@@ -39,7 +39,7 @@ public class SaltInstantiation : MonoBehaviour
             for (int i = 0; i < 20; i++)
             {
                 Vector3 rando = new Vector3(Random.Range(-1.2f, 0.6f), Random.Range(-1.2f, 0.6f), 0);
-                GameObject newSalt = Instantiate(saltFlake, rando + transform.position + transform.up * 1.2f, transform.rotation);
+                Instantiate(saltFlake, rando + transform.position + transform.up * 1.2f, transform.rotation);
             }
             // The delay restarts so the new burst stays visible briefly.
             timer = 0.05f;

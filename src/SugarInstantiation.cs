@@ -38,7 +38,7 @@ public class SugarInstantiation : MonoBehaviour
             for (int i = 0; i < 20; i++)
             {
                 Vector3 rando = new Vector3(Random.Range(-1.2f, 0.6f), Random.Range(-1.2f, 0.6f), 0);
-                GameObject newSalt = Instantiate(sugarGrain, rando + transform.position + transform.up * 1.2f, transform.rotation);
+                Instantiate(sugarGrain, rando + transform.position + transform.up * 1.2f, transform.rotation);
             }
             // Restarts the short delay after each burst.
             timer = 0.05f;

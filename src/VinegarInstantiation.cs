@@ -38,7 +38,7 @@ public class VinegarInstantiation : MonoBehaviour
             {
                 // A narrow column, 0.4 wide and 0.9 tall, below the 1.2 offset along up.
                 Vector3 rando = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-1.1f, -0.2f), 0);
-                GameObject newVinegar = Instantiate(vinegarGlob, rando + transform.position + transform.up * 1.2f, transform.rotation);
+                Instantiate(vinegarGlob, rando + transform.position + transform.up * 1.2f, transform.rotation);
             }
             // Restarts the short delay so the drops stay visible briefly.
             timer = 0.05f;
