@@ -18,9 +18,9 @@ public class RotateIngredients : MonoBehaviour
     {
 
         
-        Vector3 vectorToTargetKnife = pot.position - transform.position;
+        Vector3 vectorToPot = pot.position - transform.position;
         // Rotates in the 2D plane only by keeping forward fixed.
-        Quaternion targetRotationKnife = Quaternion.LookRotation(Vector3.forward, vectorToTargetKnife);
-        transform.rotation = Quaternion.Lerp(transform.rotation, targetRotationKnife, Time.deltaTime * 10f);
+        Quaternion targetRotation = Quaternion.LookRotation(Vector3.forward, vectorToPot);
+        transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, Time.deltaTime * 10f);
     }
 }
