@@ -9,7 +9,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Plays the game through the start, as typed commands would, one test a job.
+/// Plays the game through the start, as typed commands would, one test for each part of play.
 /// </summary>
 public class GameTests
 {
